@@ -8,7 +8,7 @@ namespace errmsg
     internal class ErrMsgCmdLineParser
     {
         private ErrorMsgType _type;
-        private string _files;
+        private string _files = string.Empty;
         private readonly string FileNotFoundCmdSwitch        = "/ff";
         private readonly string SignatureMisMatchCmdSwitch   = "/sm";
         private readonly string TrustedInstalllerNotFoundCmdSwitch = "/tm";
@@ -22,8 +22,8 @@ namespace errmsg
 
         /// <summary>
         /// Expects a switch first, then one or more file names. Fewer than two entries returns
-        /// false. An unrecognised switch leaves Type at None and FileNames unset, yet still returns
-        /// true.
+        /// false. An unrecognised switch leaves Type at None and FileNames empty, yet still returns
+        /// true, so the window closes.
         /// </summary>
         public bool Parse(List<string> args)
         {

@@ -30,6 +30,11 @@ namespace errmsg.Tests
             parser = new ErrMsgCmdLineParser();
             Assert.True(parser.Parse(new List<string> { "/ff", "x/a.dll", "y/b.dll" }));
             Assert.Equal(string.Empty, parser.FileNames);
+
+            parser = new ErrMsgCmdLineParser();
+            Assert.True(parser.Parse(new List<string> { "/xx", "a.dll" }));
+            Assert.Equal(ErrorMsgType.None, parser.Type);
+            Assert.Equal(string.Empty, parser.FileNames);
         }
     }
 }
