@@ -115,6 +115,14 @@ namespace errmsg
                         CloseErrorMsg.Content = resValue;
                     }
                 }
+                resValue = string.Empty;
+                if (GetResourceString(Constants.ResIdUpdateButtonDesc, out resValue) == true)
+                {
+                    if (string.IsNullOrEmpty(resValue) == false)
+                    {
+                        UpdateErrorMsg.Content = resValue;
+                    }
+                }
             }
             else
             {
@@ -122,6 +130,7 @@ namespace errmsg
                 ErrmsgTitle.Text = string.Format(errmsg.Properties.Resources.strtitlevantage, displayApp);
                 DescriptionText2.Text = string.Format(errmsg.Properties.Resources.strupdatedescvantage, displayApp);
                 CloseErrorMsg.Content = errmsg.Properties.Resources.strclosebuttondesc;
+                UpdateErrorMsg.Content = errmsg.Properties.Resources.strupdatebuttondesc;
             }
 
             // The file list and icon are filled in only once the window has loaded, in
