@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using errmsg;
 using Xunit;
 
 namespace errmsg.Tests
