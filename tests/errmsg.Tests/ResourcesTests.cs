@@ -37,7 +37,7 @@ namespace errmsg.Tests
                 {
                     foreach (string id in FormattedIds.Concat(PlainIds))
                     {
-                        reader.GetResourceData(id, out string resType, out byte[] resBuffer);
+                        reader.GetResourceData(id, out _, out byte[] resBuffer);
                         string text = new BinaryReader(new MemoryStream(resBuffer)).ReadString();
                         Assert.False(string.IsNullOrEmpty(text), table.Name + " " + id);
                         if (FormattedIds.Contains(id))
@@ -48,23 +48,21 @@ namespace errmsg.Tests
                 }
             }
 
-            string edition = Properties.Resources.Baiying;
-            Assert.False(string.IsNullOrEmpty(edition));
-            Assert.False(string.IsNullOrEmpty(Properties.Resources.Commercial));
-            Assert.False(string.IsNullOrEmpty(Properties.Resources.Consumer));
-            Assert.False(string.IsNullOrEmpty(Properties.Resources.strerrormessagewindowdesc));
-            Assert.Contains(edition, string.Format(Properties.Resources.strtitlevantage, edition));
-            Assert.Contains(edition, string.Format(Properties.Resources.strupdatedescvantage, edition));
             foreach (string text in new[]
             {
-                Properties.Resources.strclosebuttondesc, Properties.Resources.strupdatebuttondesc,
-                Properties.Resources.strfilenotfounddesc, Properties.Resources.strsignaturenotfounddesc,
-                Properties.Resources.strtrustedinstallermismatch, Properties.Resources.strhashmismatchdesc,
-                Properties.Resources.strcontentmismatch
+                Properties.Resources.Baiying, Properties.Resources.Commercial, Properties.Resources.Consumer,
+                Properties.Resources.strerrormessagewindowdesc, Properties.Resources.strtitlevantage,
+                Properties.Resources.strupdatedescvantage, Properties.Resources.strclosebuttondesc,
+                Properties.Resources.strupdatebuttondesc, Properties.Resources.strfilenotfounddesc,
+                Properties.Resources.strsignaturenotfounddesc, Properties.Resources.strtrustedinstallermismatch,
+                Properties.Resources.strhashmismatchdesc, Properties.Resources.strcontentmismatch
             })
             {
                 Assert.False(string.IsNullOrEmpty(text));
             }
+            string edition = Properties.Resources.Baiying;
+            Assert.Contains(edition, string.Format(Properties.Resources.strtitlevantage, edition));
+            Assert.Contains(edition, string.Format(Properties.Resources.strupdatedescvantage, edition));
         }
     }
 }
