@@ -74,7 +74,7 @@ namespace errmsg
             }
             // The culture's Name must match a list entry exactly, so a culture that is not listed,
             // such as "en-GB", uses the built-in resources.
-            bIsResSupported = IsEmbeddedResAvailable(CultureInfo.CurrentCulture.Name);
+            bIsResSupported = IsEmbeddedResAvailable(CultureInfo.CurrentUICulture.Name);
             // A lookup that fails here leaves its control at the XAML value. It does not fall back
             // to the built-in strings one by one.
             if (bIsResSupported == true)
@@ -362,7 +362,7 @@ namespace errmsg
             string uiCulture = string.Empty;
             try
             {
-                uiCulture = CultureInfo.CurrentCulture.Name;
+                uiCulture = CultureInfo.CurrentUICulture.Name;
                 uiCulture = uiCulture.Replace("-", "_");
                 // Hyphens become underscores in the resource id, so "de-DE" looks up the prefix
                 // plus "_de_DE" and "sr-Latn-RS" the prefix plus "_sr_Latn_RS".
