@@ -252,6 +252,12 @@ namespace errmsg
                 {
                     SetComponentColor();
                 }
+                else if (IsDarkModeTheme())
+                {
+                    SystemParameterProperties.SetDarkMode(this, true);
+                    //enable dark mode
+                    EnableDarkModeForWindow(ErrorMainWindowHandle);
+                }
                 else
                 {
                     this.WidgetBorder.Background = SystemColors.WindowBrush;
@@ -267,6 +273,9 @@ namespace errmsg
 
                     this.DescriptionText2.Background = SystemColors.WindowBrush;
                     this.DescriptionText2.Foreground = SystemColors.ControlTextBrush;
+                    this.CloseErrorMsg.Background = SystemColors.WindowBrush;
+                    this.CloseErrorMsg.Foreground = SystemColors.ControlTextBrush;
+                    this.CloseErrorMsg.BorderBrush = SystemColors.ControlTextBrush;
 
                 }
             }
