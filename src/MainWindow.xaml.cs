@@ -59,9 +59,9 @@ namespace errmsg
             string displayApp;
             // The comparisons are exact and case-sensitive. GetDynamicDisPlayInfo returns only
             // these three names or empty, so the final branch means Consumer.
-            if (strDisplayApp == "Baiying")
+            if (strDisplayApp == Constants.BAIYING)
                 displayApp = errmsg.Properties.Resources.Baiying;
-            else if (strDisplayApp == "Commercial")
+            else if (strDisplayApp == Constants.COMMERCIAL)
                 displayApp = errmsg.Properties.Resources.Commercial;
             else
                 displayApp = errmsg.Properties.Resources.Consumer;
@@ -642,7 +642,7 @@ namespace errmsg
                 {
                     // An empty user SID asks for packages registered for the current user only.
                     // Any match for the family name counts as installed.
-                    if (pm.FindPackagesForUser("", "E046963F.EvritraSettingsforEnterprise_k1h2ywk1493x8").Count() > 0)
+                    if (pm.FindPackagesForUser("", Constants.PACKAGE_FAMILYNAME_COMMERCIAL).Count() > 0)
                     {
                         installStateCommercial = InstallStatus.YES;
                     }
@@ -657,7 +657,7 @@ namespace errmsg
             {
                 if (InstallStatus.UNKNOWEN == installStateConsumer)
                 {
-                    if (pm.FindPackagesForUser("", "E046963F.EvritraCompanion_k1h2ywk1493x8").Count() > 0)
+                    if (pm.FindPackagesForUser("", Constants.PACKAGE_FAMILYNAME_CONSUMER).Count() > 0)
                     {
                         installStateConsumer = InstallStatus.YES;
                     }
@@ -715,19 +715,19 @@ namespace errmsg
                     // detection below.
                     switch (appType)
                     {
-                        case "Commercial":
+                        case Constants.COMMERCIAL:
                             if (!GetAppInstallState(AppType.emCOMMERCIAL))
                             {
                                 appType = string.Empty;
                             }
                             break;
-                        case "Consumer":
+                        case Constants.CONSUMER:
                             if (!GetAppInstallState(AppType.emCONSUMER))
                             {
                                 appType = string.Empty;
                             }
                             break;
-                        case "Baiying":
+                        case Constants.BAIYING:
                             if (!GetAppInstallState(AppType.emBAIYING))
                             {
                                 appType = string.Empty;
@@ -757,31 +757,31 @@ namespace errmsg
                     {
                         if (GetAppInstallState(AppType.emCOMMERCIAL))
                         {
-                            appType = "Commercial";
+                            appType = Constants.COMMERCIAL;
                         }
                         else if (GetAppInstallState(AppType.emCONSUMER))
                         {
-                            appType = "Consumer";
+                            appType = Constants.CONSUMER;
                         }
                     }
                     else
                     {
-                        appType = "Baiying";
+                        appType = Constants.BAIYING;
                     }
                 }
                 else
                 {
                     if (GetAppInstallState(AppType.emCOMMERCIAL))
                     {
-                        appType = "Commercial";
+                        appType = Constants.COMMERCIAL;
                     }
                     else if (GetAppInstallState(AppType.emCONSUMER))
                     {
-                        appType = "Consumer";
+                        appType = Constants.CONSUMER;
                     }
                     else if (IsBayingInstalled())
                     {
-                        appType = "Baiying";
+                        appType = Constants.BAIYING;
                     }
                 }
             }
