@@ -29,9 +29,9 @@ namespace errmsg
             // collect the command line arguments; without any we exit silently
             if (e.Args.Length > 0)
             {
-                foreach (string h in e.Args)
+                foreach (string arg in e.Args)
                 {
-                    files.Add(h);
+                    files.Add(arg);
                 }
             }
             else

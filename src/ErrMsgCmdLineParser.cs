@@ -10,10 +10,10 @@ namespace errmsg
         private ErrorMsgType _type;
         private string _files = string.Empty;
         private readonly string FileNotFoundCmdSwitch        = "/ff";
-        private readonly string SignatureMisMatchCmdSwitch   = "/sm";
-        private readonly string TrustedInstalllerNotFoundCmdSwitch = "/tm";
+        private readonly string SignatureMismatchCmdSwitch   = "/sm";
+        private readonly string TrustedInstallerNotFoundCmdSwitch = "/tm";
         private readonly string Md5HashMismatchCmdSwitch     = "/hm";
-        private readonly string ContentMismatch = "/cm";
+        private readonly string ContentMismatchCmdSwitch = "/cm";
 
         public ErrMsgCmdLineParser()
         {
@@ -34,29 +34,29 @@ namespace errmsg
                 return false;
             }
 
-            var fistCmd = args[0];
+            var firstCmd = args[0];
             
-            if (fistCmd.Equals(FileNotFoundCmdSwitch))
+            if (firstCmd.Equals(FileNotFoundCmdSwitch))
             {
                 _type = ErrorMsgType.FileNotFound;
                 AddFiles((from p in args select p).Skip(1).ToList());
             }
-            else if (fistCmd.Equals(SignatureMisMatchCmdSwitch))
+            else if (firstCmd.Equals(SignatureMismatchCmdSwitch))
             {
                 _type = ErrorMsgType.SignatureMismatch;
                 AddFiles((from p in args select p).Skip(1).ToList());
             }
-            else if (fistCmd.Equals(TrustedInstalllerNotFoundCmdSwitch))
+            else if (firstCmd.Equals(TrustedInstallerNotFoundCmdSwitch))
             {
                 _type = ErrorMsgType.TrustedInstalllerNotFound;
                 AddFiles((from p in args select p).Skip(1).ToList());
             }
-            else if (fistCmd.Equals(Md5HashMismatchCmdSwitch))
+            else if (firstCmd.Equals(Md5HashMismatchCmdSwitch))
             {
                 _type = ErrorMsgType.Md5HashMismatch;
                 AddFiles((from p in args select p).Skip(1).ToList());
             }
-            else if (fistCmd.Equals(ContentMismatch))
+            else if (firstCmd.Equals(ContentMismatchCmdSwitch))
             {
                 _type = ErrorMsgType.ContentMismatch;
                 AddFiles((from p in args select p).Skip(1).ToList());

@@ -16,7 +16,7 @@ namespace errmsg
 
         private readonly string UserDefinedKeyCmdSwitch = "/U";
 
-        private readonly int EvritraCompanioPackageVersion = 4;
+        private readonly int EvritraCompanionPackageVersion = 4;
         private bool _bIsWin10;
 
         [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
@@ -81,7 +81,7 @@ namespace errmsg
                         // A companion below major version 4 is skipped, and the settings app is
                         // tried next.
                         if (IsStoreAppPackageInstalled(PackageNameEvritraCompanion, PackagePublisherNameEvritraCompanion, out appVersion)
-                                && appVersion >= EvritraCompanioPackageVersion)
+                                && appVersion >= EvritraCompanionPackageVersion)
                         {
                             strAppPath = EvritraCompanion_InputSectionURI;
                         }
@@ -122,10 +122,10 @@ namespace errmsg
         /// <summary>
         /// Reports only the major version number. Any exception gives false with version 0.
         /// </summary>
-        private bool IsStoreAppPackageInstalled(string packageName, string publisher, out int packgeVersion)
+        private bool IsStoreAppPackageInstalled(string packageName, string publisher, out int packageVersion)
         {
             bool bRet = false;
-            packgeVersion = 0;
+            packageVersion = 0;
 
             try
             {
@@ -140,12 +140,12 @@ namespace errmsg
                     // The name comparison is exact and case-sensitive. If several packages match,
                     // the first one's version is reported.
                     var sameNameAndSamePublisherList = anyPackagesForUser.Where(x => x.Id.Name.Equals(packageName)).ToList();
-                    var appVersion = sameNameAndSamePublisherList.FirstOrDefault();
+                    var package = sameNameAndSamePublisherList.FirstOrDefault();
 
                     // Is app installed?
-                    if (appVersion != null) {
+                    if (package != null) {
                         bRet = true;
-                        packgeVersion = appVersion.Id.Version.Major;
+                        packageVersion = package.Id.Version.Major;
                     }
                 }
 

@@ -48,7 +48,7 @@ namespace errmsg
 
             // An empty result means no edition was found. The process ends here without showing
             // the window, and the return keeps the rest of the constructor from running.
-            string strDisplayApp = GetDynamicDisPlayInfo();
+            string strDisplayApp = GetDynamicDisplayInfo();
             if (string.IsNullOrEmpty(strDisplayApp))
             {
                 Process explorer = Process.GetCurrentProcess();
@@ -57,7 +57,7 @@ namespace errmsg
             }
 
             string displayApp;
-            // The comparisons are exact and case-sensitive. GetDynamicDisPlayInfo returns only
+            // The comparisons are exact and case-sensitive. GetDynamicDisplayInfo returns only
             // these three names or empty, so the final branch means Consumer.
             if (strDisplayApp == Constants.BAIYING)
                 displayApp = errmsg.Properties.Resources.Baiying;
@@ -672,7 +672,7 @@ namespace errmsg
             {
                 if (InstallStatus.UNKNOWEN == installStateBaiying)
                 {
-                    if (IsBayingInstalled())
+                    if (IsBaiyingInstalled())
                     {
                         installStateBaiying = InstallStatus.YES;
                     }
@@ -687,7 +687,7 @@ namespace errmsg
             return (emInstallStatus == InstallStatus.YES) ? true : false;
         }
 
-        private string GetDynamicDisPlayInfo()
+        private string GetDynamicDisplayInfo()
         {
             string vantageXMLPath = @"C:\windows\EvritraVantage.xml";
             string appType = "";
@@ -753,7 +753,7 @@ namespace errmsg
                 // Consumer, and Baiying last.
                 if (geoName.ToString() == "CN")
                 {
-                    if (!IsBayingInstalled())
+                    if (!IsBaiyingInstalled())
                     {
                         if (GetAppInstallState(AppType.emCOMMERCIAL))
                         {
@@ -779,7 +779,7 @@ namespace errmsg
                     {
                         appType = Constants.CONSUMER;
                     }
-                    else if (IsBayingInstalled())
+                    else if (IsBaiyingInstalled())
                     {
                         appType = Constants.BAIYING;
                     }
@@ -789,7 +789,7 @@ namespace errmsg
             return appType;
         }
 
-        private bool IsBayingInstalled()
+        private bool IsBaiyingInstalled()
         {
             // Only the 32-bit uninstall view of the registry is read. Baiying counts as installed
             // only when this key exists and has a non-empty InstallLocation.

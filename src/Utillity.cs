@@ -10,15 +10,15 @@ namespace errmsg
 
         public static bool IsDotNetVersionInstalled()
         {
-            bool flag = false;
-            int num = 0;
+            bool installed = false;
+            int release = 0;
             // Any nonzero Release value counts as installed; a missing key, missing value or zero
             // returns false.
-            if (ReadRegistry(Microsoft.Win32.Registry.LocalMachine, dotnetversionrelpath, dotnetversionrelname, ref num) && (num != 0))
+            if (ReadRegistry(Microsoft.Win32.Registry.LocalMachine, dotnetversionrelpath, dotnetversionrelname, ref release) && (release != 0))
             {
-                flag = true;
+                installed = true;
             }
-            return flag;
+            return installed;
         }
 
         /// <summary>
@@ -27,20 +27,20 @@ namespace errmsg
         /// </summary>
         public static bool ReadRegistry(RegistryKey regRootKey, string regPath, string regKeyString, ref int value)
         {
-            bool flag = false;
+            bool found = false;
             RegistryKey key = null;
             try
             {
                 key = regRootKey.OpenSubKey(regPath);
                 if (key != null)
                 {
-                    object obj2 = key.GetValue(regKeyString);
-                    if (obj2 != null)
+                    object data = key.GetValue(regKeyString);
+                    if (data != null)
                     {
                         // Convert.ToInt32 throws for non-numeric data, which the empty catch turns
                         // into false.
-                        value = Convert.ToInt32(obj2);
-                        flag = true;
+                        value = Convert.ToInt32(data);
+                        found = true;
                     }
                 }
             }
@@ -54,7 +54,7 @@ namespace errmsg
                     key.Close();
                 }
             }
-            return flag;
+            return found;
         }
     }
 }

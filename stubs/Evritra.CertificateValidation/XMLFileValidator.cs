@@ -1,5 +1,5 @@
 // Stand-in for the maker's Evritra.CertificateValidation library, which no package registry
-// serves. Written from its one caller, MainWindow.GetDynamicDisPlayInfo: it checks the XML
+// serves. Written from its one caller, MainWindow.GetDynamicDisplayInfo: it checks the XML
 // digital signature that a file carries.
 using System;
 using System.Security.Cryptography.Xml;
