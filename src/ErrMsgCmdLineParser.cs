@@ -27,8 +27,6 @@ namespace errmsg
         /// </summary>
         public bool Parse(List<string> args)
         {
-            bool bRet = true;
-
             if (args.Count < 2)
             {
                 return false;
@@ -39,30 +37,30 @@ namespace errmsg
             if (firstCmd.Equals(FileNotFoundCmdSwitch))
             {
                 _type = ErrorMsgType.FileNotFound;
-                AddFiles((from p in args select p).Skip(1).ToList());
+                AddFiles(args.Skip(1).ToList());
             }
             else if (firstCmd.Equals(SignatureMismatchCmdSwitch))
             {
                 _type = ErrorMsgType.SignatureMismatch;
-                AddFiles((from p in args select p).Skip(1).ToList());
+                AddFiles(args.Skip(1).ToList());
             }
             else if (firstCmd.Equals(TrustedInstallerNotFoundCmdSwitch))
             {
                 _type = ErrorMsgType.TrustedInstalllerNotFound;
-                AddFiles((from p in args select p).Skip(1).ToList());
+                AddFiles(args.Skip(1).ToList());
             }
             else if (firstCmd.Equals(Md5HashMismatchCmdSwitch))
             {
                 _type = ErrorMsgType.Md5HashMismatch;
-                AddFiles((from p in args select p).Skip(1).ToList());
+                AddFiles(args.Skip(1).ToList());
             }
             else if (firstCmd.Equals(ContentMismatchCmdSwitch))
             {
                 _type = ErrorMsgType.ContentMismatch;
-                AddFiles((from p in args select p).Skip(1).ToList());
+                AddFiles(args.Skip(1).ToList());
             }
 
-            return bRet;
+            return true;
         }
 
         public ErrorMsgType Type {

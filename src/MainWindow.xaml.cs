@@ -51,8 +51,7 @@ namespace errmsg
             string strDisplayApp = GetDynamicDisplayInfo();
             if (string.IsNullOrEmpty(strDisplayApp))
             {
-                Process explorer = Process.GetCurrentProcess();
-                explorer.Kill();
+                Process.GetCurrentProcess().Kill();
                 return;
             }
 
@@ -68,8 +67,7 @@ namespace errmsg
 
             if (string.IsNullOrEmpty(displayApp))
             {
-                Process explorer = Process.GetCurrentProcess();
-                explorer.Kill();
+                Process.GetCurrentProcess().Kill();
                 return;
             }
             // The culture's Name must match a list entry exactly, so a culture that is not listed,
@@ -284,9 +282,7 @@ namespace errmsg
         private static bool IsDarkModeTheme()
         {
             bool bDarkMode = false;
-            RegistryKey _baseRegistryKey = Registry.CurrentUser;
-            string _subKey = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Themes\\Personalize";
-            RegistryKey rk = _baseRegistryKey.OpenSubKey(_subKey);
+            RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Themes\\Personalize");
             if (rk != null)
             {
                 // A missing value reads as -1, and any value other than 0 counts as light. Only an
@@ -535,8 +531,7 @@ namespace errmsg
             Files.Text = fileNames;
             // Only a missing file uses the Information icon. A hash mismatch uses Warning, and the
             // other types use Error.
-            BitmapSource myIcon = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Information.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            Icon.Source = myIcon;
+            Icon.Source = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Information.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
 
         private void SetSignatureMismatchMsg(string fileNames)
@@ -557,8 +552,7 @@ namespace errmsg
                 DescriptionText.Text = errmsg.Properties.Resources.strsignaturenotfounddesc;
             }
             Files.Text = fileNames;
-            BitmapSource myIcon = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Error.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            Icon.Source = myIcon;
+            Icon.Source = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Error.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
 
         private void SetTrustedInstallerMismatchMsg(string fileNames)
@@ -579,8 +573,7 @@ namespace errmsg
                 DescriptionText.Text = errmsg.Properties.Resources.strtrustedinstallermismatch;
             }
             Files.Text = fileNames;
-            BitmapSource myIcon = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Error.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            Icon.Source = myIcon;
+            Icon.Source = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Error.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
 
         private void SetHashMismatchMsg(string fileNames)
@@ -601,8 +594,7 @@ namespace errmsg
                 DescriptionText.Text = errmsg.Properties.Resources.strhashmismatchdesc;
             }
             Files.Text = fileNames;
-            BitmapSource myIcon = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Warning.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            Icon.Source = myIcon;
+            Icon.Source = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Warning.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
 
         private void SetContentMismatchMsg(string fileNames)
@@ -623,8 +615,7 @@ namespace errmsg
                 DescriptionText.Text = errmsg.Properties.Resources.strcontentmismatch;
             }
             Files.Text = fileNames;
-            BitmapSource myIcon = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Error.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            Icon.Source = myIcon;
+            Icon.Source = Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Error.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
 
         /// <summary>
@@ -684,7 +675,7 @@ namespace errmsg
                 emInstallStatus = installStateBaiying;
             }
 
-            return (emInstallStatus == InstallStatus.YES) ? true : false;
+            return emInstallStatus == InstallStatus.YES;
         }
 
         private string GetDynamicDisplayInfo()
